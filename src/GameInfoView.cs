@@ -69,14 +69,14 @@ public class GameInfoView : ViewMono {
     }
 
     /// <summary>
-    /// Fills the best-time, car count, lap total and current lap; the caller passes values already
-    /// split into minutes, seconds and hundredths.
+    /// Fills the best-time, car count, lap total and current lap; the caller passes minutes, seconds
+    /// and the fraction of a second, shown as hundredths.
     /// </summary>
     public void Show(float min, float second, float millisecond, int lap, int carNum, int lapNum)
     {
         txtBestMinute.text = min.ToString("00") + ":";
         txtBestSecond.text = second.ToString("00") + ":";
-        txtBestMilliSecond.text = millisecond.ToString("00");
+        txtBestMilliSecond.text = (millisecond * 100).ToString("00");
 
         // Only the total is written here, as "/8"; the current rank goes to txtRank elsewhere.
         txtCarsNum.text = "/" + carNum;
@@ -91,14 +91,13 @@ public class GameInfoView : ViewMono {
     /// </summary>
     public void ShowLimitTime(float time, int index)
     {
-        // Example: 125.7 seconds gives min 2, sec 5.7, second 5, mill about 0.7.
+        // Example: 125.7 seconds gives min 2, sec 5.7, second 5, mill about 70 (hundredths).
         int min = (int)time / 60;
 
         float sec = time - min * 60;
         int second = (int)sec;
-        // mill is a fraction below 1, so "00" formatting rounds it to "00" or "01" rather than
-        // showing hundredths.
-        float mill = sec - second;
+        // mill is a fraction below 1, shown as hundredths.
+        float mill = (sec - second) * 100;
         switch (index)
         {
 

@@ -75,6 +75,7 @@ public class GameMgr
         lapTemp = 0;
         rankTemp = 0;
         over = false;
+        mapFrist = false;
         timer = 1;
         flyTime = 0;
         flyAllTime = 0;
@@ -180,12 +181,11 @@ public class GameMgr
     }
     public void GameOver()
     {
+        over = true;
         // Stars must be computed first because CalculateCoins pays 100 per star.
         CalculateStar();
         CalculateCoins();
-        MapManager.Instance.currentMap.BestMinute = minute;
-        MapManager.Instance.currentMap.BestSecond = second;
-        MapManager.Instance.currentMap.BestMillisecond = millisecond;
+        MapManager.Instance.currentMap.SetBestTime(minute, second, millisecond);
         playerCarControll.AIController = true;
         playerCarControll.GetComponent<RCC_AICarController>().enabled = true;
         ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.HidePanel();

@@ -90,66 +90,35 @@ public class Map
     public int BestMinute
     {
         get { return bestMinute; }
-        // A value is kept when nothing is stored yet or when it is smaller; each part is checked
-        // on its own, so the three parts may come from different runs.
-        set
-        {
-            if (bestMinute == 0)
-            {
-                bestMinute = value;
-                PlayerPrefs.SetInt(STR_BESTMIN + id, value);
-            }
-            else
-            {
-                if (value < bestMinute)
-                {
-                    bestMinute = value;
-                    PlayerPrefs.SetInt(STR_BESTMIN + id, value);
-                }
-            }
-        }
     }
 
     public int BestSecond
     {
         get { return bestSecond; }
-        set
-        {
-            if (bestSecond == 0)
-            {
-                bestSecond = value;
-                PlayerPrefs.SetInt(STR_BESTSECOND + id, value);
-            }
-            else
-            {
-                if (value < bestSecond)
-                {
-                    bestSecond = value;
-                    PlayerPrefs.SetInt(STR_BESTSECOND + id, value);
-                }
-            }
-        }
     }
 
     public float BestMillisecond
     {
         get { return bestMillisecond; }
-        set
+    }
+
+    /// <summary>
+    /// The best time is kept whole: a new time replaces it when none is stored yet (all parts 0) or
+    /// when it is shorter.
+    /// </summary>
+    public void SetBestTime(int minute, int second, float millisecond)
+    {
+        float best = bestMinute * 60 + bestSecond + bestMillisecond;
+        if (best != 0 && minute * 60 + second + millisecond >= best)
         {
-            if (bestMillisecond == 0)
-            {
-                bestMillisecond = value;
-                PlayerPrefs.SetFloat(STR_BESTMILLISECOND + id, value);
-            }
-            else
-            {
-                if (value < bestMillisecond)
-                {
-                    bestMillisecond = value;
-                    PlayerPrefs.SetFloat(STR_BESTMILLISECOND + id, value);
-                }
-            }
+            return;
         }
+        bestMinute = minute;
+        bestSecond = second;
+        bestMillisecond = millisecond;
+        PlayerPrefs.SetInt(STR_BESTMIN + id, minute);
+        PlayerPrefs.SetInt(STR_BESTSECOND + id, second);
+        PlayerPrefs.SetFloat(STR_BESTMILLISECOND + id, millisecond);
     }
 
     public int StarNum

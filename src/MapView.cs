@@ -304,7 +304,7 @@ public class MapView : ViewMono {
     public void ShowSelectMap(MapArgs args)
     {
         ImgDict[imgMap].sprite = sceneSprite[args.sceneId];
-        TextDict[txtBestTime].text = args.bestMin.ToString("00") + ":" + args.bestSecond.ToString("00") + ":" + args.bestMillisecond.ToString("00");
+        TextDict[txtBestTime].text = args.bestMin.ToString("00") + ":" + args.bestSecond.ToString("00") + ":" + (args.bestMillisecond * 100).ToString("00");
 
         TextDict[txtLimitCar].text = cardes[args.limitCar];
 

@@ -97,7 +97,7 @@ public class OverView : ViewMono {
         }
 
         TextDict[txtRank].text = oa.rank.ToString();
-        TextDict[txtTime].text = oa.minute.ToString(format) + sp + oa.second.ToString(format) + sp + oa.millisecond.ToString(format);
+        TextDict[txtTime].text = oa.minute.ToString(format) + sp + oa.second.ToString(format) + sp + (oa.millisecond * 100).ToString(format);
         TextDict[txtFlyTime].text = oa.flyTime.ToString(format);
         TextDict[txtFlyCoins].text = oa.flyCoins.ToString();
         TextDict[txtNitroTime].text = oa.NosTime.ToString(format);
