@@ -88,8 +88,7 @@ public static class Host
                     break;
                 case "load":
                     SceneManager.LoadScene(arg);
-                    Engine.Step(Frame);
-                    Engine.Step(Frame);
+                    Engine.Run(0.1f);
                     break;
                 default:
                     return "commands: click NAME [N], wait SECONDS, show, dropdown NAME VALUE, slider NAME VALUE, tilt X, axis X, focus, load SCENE, quit\n";
@@ -107,10 +106,13 @@ public static class Host
         return float.Parse(s, CultureInfo.InvariantCulture);
     }
 
-    /// <summary>The n-th visible (and, for controls, interactable) component of that object name.</summary>
+    /// <summary>
+    /// The n-th visible (and, for controls, usable) component of that object name, from the panel on
+    /// top: later roots are drawn over earlier ones.
+    /// </summary>
     public static T Find<T>(string name, int n = 0, bool usable = false) where T : Component
     {
-        return UnityEngine.Object.FindObjectsOfType<T>()
+        return Engine.Roots().AsEnumerable().Reverse().SelectMany(r => r.GetComponentsInChildren<T>())
             .Where(c => c.name == name && Visible(c.gameObject) && (!usable || Usable(c)))
             .Skip(n).FirstOrDefault();
     }
@@ -133,10 +135,15 @@ public static class Host
         return true;
     }
 
+    /// <summary>Interactable, in usable groups, and not covered by a button lying on top of it (a child).</summary>
     static bool Usable(Component c)
     {
         var selectable = c as Selectable;
         if (selectable != null && !selectable.interactable)
+        {
+            return false;
+        }
+        if (c.GetComponentsInChildren<Button>().Any(b => b.gameObject != c.gameObject && Visible(b.gameObject)))
         {
             return false;
         }
@@ -159,17 +166,17 @@ public static class Host
             + (Time.timeScale == 0f ? ", time frozen" : ""));
         foreach (var root in Engine.Roots())
         {
-            if (!Visible(root) || root.GetComponentsInChildren<Text>().Length == 0 && root.GetComponentsInChildren<Selectable>().Length == 0)
+            var labels = root.GetComponentsInChildren<Text>().Where(t => Visible(t.gameObject) && t.text != "").ToArray();
+            var controls = root.GetComponentsInChildren<Selectable>().Where(s => Visible(s.gameObject)).Select(Describe).ToArray();
+            if (labels.Length + controls.Length == 0)
             {
                 continue;
             }
             sb.AppendLine("[" + root.name + "]");
-            var labels = root.GetComponentsInChildren<Text>().Where(t => Visible(t.gameObject) && t.text != "");
             foreach (var label in labels)
             {
                 sb.AppendLine("  " + label.name + ": " + label.text);
             }
-            var controls = root.GetComponentsInChildren<Selectable>().Where(s => Visible(s.gameObject)).Select(Describe).ToArray();
             if (controls.Length > 0)
             {
                 sb.AppendLine("  > " + string.Join("  ", controls));
@@ -190,6 +197,9 @@ public static class Host
         {
             return s.name + "=" + slider.value.ToString("0.00", CultureInfo.InvariantCulture);
         }
-        return Usable(s) ? s.name : "(" + s.name + ")";
+        // An icon inside a button (sound, blur, a track's lock) shows whether it is on.
+        var icon = s.GetComponentsInChildren<Image>(true).FirstOrDefault(i => i.transform.parent == s.transform && i.name.StartsWith("img"));
+        string name = icon == null ? s.name : s.name + "[" + icon.name + (icon.gameObject.activeSelf ? " on]" : " off]");
+        return Usable(s) ? name : "(" + name + ")";
     }
 }

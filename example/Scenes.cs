@@ -162,9 +162,11 @@ public static class Scenes
         var levels = Img("imgSelectGameLevel", t).transform;
         foreach (var league in new[] { "Amateur", "Urban", "Club", "Professional", "Classic" })
         {
-            Label("txtstar" + league, Buttons(levels, "btn" + league).transform);
+            // The lock overlay lies on top of the league button and takes its clicks while shown.
+            var button = Buttons(levels, "btn" + league).transform;
+            Label("txtstar" + league, button);
             string overlay = league == "Professional" ? "Profe" : league;
-            Label("txtUnLocked" + overlay, Buttons(levels, "btnUnLocked" + overlay).transform);
+            Label("txtUnLocked" + overlay, Buttons(button, "btnUnLocked" + overlay).transform);
         }
 
         var tracks = Img("imgSelectGameMap", t, false).transform;

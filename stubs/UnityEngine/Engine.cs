@@ -164,14 +164,10 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Destroys what was marked; then loads a requested scene, whose objects destroyed in Awake never start.</summary>
         static void EndOfFrame()
         {
-            while (toDestroy.Count > 0)
-            {
-                var o = toDestroy[0];
-                toDestroy.RemoveAt(0);
-                DestroyNow(o);
-            }
+            DestroyMarked();
             if (pendingScene == null) return;
 
             string sceneName = pendingScene;
@@ -180,12 +176,7 @@ namespace UnityEngine
             {
                 if (!go.dontDestroy) DestroyNow(go);
             }
-            while (toDestroy.Count > 0)
-            {
-                var o = toDestroy[0];
-                toDestroy.RemoveAt(0);
-                DestroyNow(o);
-            }
+            DestroyMarked();
             Action build;
             if (!builders.TryGetValue(sceneName, out build))
             {
@@ -196,6 +187,17 @@ namespace UnityEngine
             deferDepth++;
             build();
             EndDefer();
+            DestroyMarked();
+        }
+
+        static void DestroyMarked()
+        {
+            while (toDestroy.Count > 0)
+            {
+                var o = toDestroy[0];
+                toDestroy.RemoveAt(0);
+                DestroyNow(o);
+            }
         }
 
         internal static void BeginDefer()
@@ -318,11 +320,12 @@ namespace UnityEngine
                 return;
             }
             bool active = go.activeInHierarchy;
+            var tree = go.GetComponentsInChildren<Transform>(true);
             foreach (var c in go.GetComponentsInChildren<Component>(true))
             {
                 Retire(c, active && c.owner.activeInHierarchy);
             }
-            foreach (var child in go.GetComponentsInChildren<Transform>(true))
+            foreach (var child in tree)
             {
                 child.gameObject.destroyed = true;
                 objects.Remove(child.gameObject);
