@@ -65,7 +65,7 @@ namespace UnityEngine
                 bool engineType = t.Namespace != null && t.Namespace.StartsWith("UnityEngine");
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized || f.IsInitOnly || !Serializable(f.FieldType)) continue;
+                    if (f.IsInitOnly || !Serializable(f.FieldType)) continue;
                     if (!engineType && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
