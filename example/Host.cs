@@ -158,12 +158,14 @@ public static class Host
         return true;
     }
 
-    /// <summary>The scene, the game state, then each visible panel with its labels and controls.</summary>
+    /// <summary>The scene, the game state (and whether time is frozen or the music silent), then each visible panel with its labels and controls.</summary>
     public static string Screen()
     {
         var sb = new StringBuilder();
+        var sound = SoundManager.Instance;
+        bool music = sound != null && sound.GetComponentsInChildren<AudioSource>().Any(a => a.loop && a.isPlaying && !a.mute);
         sb.AppendLine("-- scene " + SceneManager.GetActiveScene().name + ", state " + GameR.gameState
-            + (Time.timeScale == 0f ? ", time frozen" : ""));
+            + (Time.timeScale == 0f ? ", time frozen" : "") + (music ? "" : ", music off"));
         foreach (var root in Engine.Roots())
         {
             var labels = root.GetComponentsInChildren<Text>().Where(t => Visible(t.gameObject) && t.text != "").ToArray();

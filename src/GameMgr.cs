@@ -182,6 +182,7 @@ public class GameMgr
     public void GameOver()
     {
         over = true;
+        GameManager.GameOver();
         // Stars must be computed first because CalculateCoins pays 100 per star.
         CalculateStar();
         CalculateCoins();

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Plays the music and the sound effects on the persistent object, following the mute flag and
@@ -13,7 +12,6 @@ public class SoundManager : MonoBehaviour
 
     AudioSource music;
     AudioSource effects;
-    Dictionary<string, AudioClip> clips = new Dictionary<string, AudioClip>();
 
     /// <summary>
     /// The copy made by a later Garage load destroys itself, so it must not take Instance.
@@ -49,36 +47,26 @@ public class SoundManager : MonoBehaviour
         {
             return;
         }
-        effects.clip = GetClip(name);
+        effects.clip = Resources.Load<AudioClip>(name);
         effects.volume = SetManager.Instance.SoundVolume;
         effects.Play();
     }
 
     /// <summary>
-    /// Starts the music at the music volume, or stops it while muted.
+    /// Starts the music at the music volume; while muted it plays silent.
     /// </summary>
     public void PlayBGM()
     {
-        if (SetManager.Instance.SoundMute)
-        {
-            music.Stop();
-        }
-        else
-        {
-            music.clip = GetClip(BGM);
-            music.volume = SetManager.Instance.MusicVolume;
-            music.Play();
-        }
+        music.clip = Resources.Load<AudioClip>(BGM);
+        music.volume = SetManager.Instance.MusicVolume;
+        music.Play();
     }
 
-    AudioClip GetClip(string name)
+    /// <summary>
+    /// The music follows the mute flag whoever switched it and whatever restarted the source.
+    /// </summary>
+    void Update()
     {
-        AudioClip clip;
-        if (!clips.TryGetValue(name, out clip))
-        {
-            clip = Resources.Load<AudioClip>(name);
-            clips.Add(name, clip);
-        }
-        return clip;
+        music.mute = SetManager.Instance.SoundMute;
     }
 }

@@ -245,7 +245,7 @@ public class GarageTests
             s.Do("click btnSound", "click btnBlur");
             Assert.Contains("btnSound[imgSound off]  btnBlur[imgBlur off]", s.Screen);
             Assert.True(PlayerPrefs.GetBool("Mute", false));
-            Assert.False(music.isPlaying);
+            Assert.True(music.mute);
             Assert.False(SetManager.Instance.Blur);
             s.Do("dropdown dropCamera 2", "dropdown dropControl 1", "slider musicSlider 0.3", "slider soundSlider 0.6", "click btnClose");
             Assert.False(s.Shows("SetView"));
@@ -254,7 +254,7 @@ public class GarageTests
             Assert.Equal(0.3f, PlayerPrefs.GetFloat(Set.STR_MUSIC_VOLUME, 1f));
             Assert.Equal(0.6f, SetManager.Instance.SoundVolume);
             s.Do("click btnSet", "click btnSound");
-            Assert.True(music.isPlaying);
+            Assert.True(music.isPlaying && !music.mute);
             Assert.Contains("dropCamera=2  dropControl=1  musicSlider=0.30  soundSlider=0.60", s.Screen);
         }
     }

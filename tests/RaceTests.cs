@@ -187,6 +187,8 @@ public class RaceTests
             s.Do("wait 2");
             Lift(false);
             s.Do("wait 35");
+            Assert.Equal(GameStateRALMEVEL.GAMEOVER, GameR.gameState);
+            Assert.Equal(2, s.Log.Count(l => l.Contains("AdsManager.ShowFullAds")));
             var over = ViewPresenterMono<OverViewPresenter, OverView>.Instance.ViewComponent;
             Assert.Equal(new[] { "1", "30" }, new[] { s.Label("txtRank"), s.Label("txtNitroCoins") });
             Assert.Equal(3, Lit(over));
@@ -315,6 +317,9 @@ public class RaceTests
             Assert.NotEqual(at, Player.transform.position);
             Assert.True(Player.engineSoundOn.enabled && Player.engineSoundOn.isPlaying);
             Assert.Equal(0.3f, music.volume);
+            Assert.True(music.isPlaying && music.mute);
+            s.Do("click btnPause", "wait 0.2", "click btnShowSet", "click btnSound", "click btnCloseSet", "click btnResume");
+            Assert.True(music.isPlaying && !music.mute);
 
             var race = GamePlay.Instance;
             s.Do("click btnPause", "wait 0.2", "click btnRestart");

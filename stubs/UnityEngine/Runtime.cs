@@ -126,6 +126,7 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1f;
         public bool loop;
+        public bool mute;
 
         public bool isPlaying { get { return playing; } }
 
