@@ -46,10 +46,6 @@ public class RCC_CarControllerV3 : MonoBehaviour
     void Awake()
     {
         rigid = GetComponent<Rigidbody>();
-        if (rigid == null)
-        {
-            rigid = gameObject.AddComponent<Rigidbody>();
-        }
     }
 
     void FixedUpdate()
@@ -80,12 +76,7 @@ public class RCC_CarControllerV3 : MonoBehaviour
     {
         if (waypointsContainer == null)
         {
-            RCC_AIWaypointsContainer[] containers = FindObjectsOfType<RCC_AIWaypointsContainer>();
-            if (containers.Length == 0)
-            {
-                return;
-            }
-            waypointsContainer = containers[0];
+            waypointsContainer = FindObjectsOfType<RCC_AIWaypointsContainer>()[0];
         }
         List<Transform> points = waypointsContainer.waypoints;
         for (int i = 0; i <= points.Count && step > 0f; i++)

@@ -78,7 +78,7 @@ namespace UnityEngine.Purchasing
     /// <summary>
     /// Store-specific ids of one product: { id, storeName } pairs.
     /// </summary>
-    public class IDs : IEnumerable<KeyValuePair<string, string>>
+    public class IDs : IEnumerable
     {
         private readonly Dictionary<string, string> ids = new Dictionary<string, string>();
 
@@ -87,14 +87,9 @@ namespace UnityEngine.Purchasing
             ids[store] = id;
         }
 
-        public IEnumerator<KeyValuePair<string, string>> GetEnumerator()
-        {
-            return ids.GetEnumerator();
-        }
-
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return GetEnumerator();
+            return ids.GetEnumerator();
         }
     }
 
@@ -117,12 +112,10 @@ namespace UnityEngine.Purchasing
     public class ProductDefinition
     {
         public string id { get; private set; }
-        public ProductType type { get; private set; }
 
         public ProductDefinition(string id, ProductType type)
         {
             this.id = id;
-            this.type = type;
         }
     }
 

@@ -3,10 +3,8 @@
 // point inside the original pointing at the matching object inside the clone. The clone's Awake
 // runs after the copy is complete.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using UnityEngine.Events;
 
 namespace UnityEngine
 {
@@ -14,7 +12,7 @@ namespace UnityEngine
     {
         internal static T Clone<T>(T original) where T : Object
         {
-            var source = original as GameObject ?? (original as Component).gameObject;
+            var source = original as GameObject;
             var map = new Dictionary<Object, Object>();
             var pairs = new List<KeyValuePair<Component, Component>>();
             Engine.BeginDefer();
@@ -75,7 +73,6 @@ namespace UnityEngine
         static bool Serializable(Type t)
         {
             if (t.IsArray) return Serializable(t.GetElementType());
-            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Serializable(t.GetGenericArguments()[0]);
             return t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(Vector2) || t == typeof(Vector3)
                 || t == typeof(Color) || typeof(Object).IsAssignableFrom(t);
         }
@@ -93,13 +90,6 @@ namespace UnityEngine
             {
                 var copy = Array.CreateInstance(array.GetType().GetElementType(), array.Length);
                 for (int i = 0; i < array.Length; i++) copy.SetValue(Remap(array.GetValue(i), map), i);
-                return copy;
-            }
-            var list = value as IList;
-            if (list != null)
-            {
-                var copy = (IList)Activator.CreateInstance(value.GetType());
-                foreach (var item in list) copy.Add(Remap(item, map));
                 return copy;
             }
             return value;

@@ -33,7 +33,6 @@ namespace UnityEngine
         static float fixedTime;
 
         public static bool QuitRequested { get { return quitRequested; } }
-        public static int frameCount { get; private set; }
 
         public static void RegisterScene(string sceneName, Action build)
         {
@@ -94,16 +93,12 @@ namespace UnityEngine
             deferDepth = 0;
             fixedTime = 0;
             Time.timeScale = 1f;
-            Time.time = 0;
-            frameCount = 0;
         }
 
         /// <summary>Runs one frame of the given unscaled length.</summary>
         public static void Step(float frameSeconds = 0.02f)
         {
-            frameCount++;
             Time.frameTime = frameSeconds;
-            Time.time += Time.deltaTime;
 
             foreach (var c in LiveComponents())
             {
@@ -311,14 +306,7 @@ namespace UnityEngine
         static void DestroyNow(Object o)
         {
             if (o.destroyed) return;
-            var go = o as GameObject;
-            if (go == null)
-            {
-                var c = (Component)o;
-                Retire(c, c.owner.activeInHierarchy);
-                c.owner.components.Remove(c);
-                return;
-            }
+            var go = (GameObject)o;
             bool active = go.activeInHierarchy;
             var tree = go.GetComponentsInChildren<Transform>(true);
             foreach (var c in go.GetComponentsInChildren<Component>(true))

@@ -26,8 +26,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            var go = target as GameObject ?? (target as Component).gameObject;
-            go.transform.root.gameObject.dontDestroy = true;
+            ((GameObject)target).transform.root.gameObject.dontDestroy = true;
         }
 
         public static T Instantiate<T>(T original) where T : Object
@@ -66,11 +65,6 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        public static implicit operator bool(Object o)
-        {
-            return !IsNull(o);
-        }
-
         public override string ToString()
         {
             return name;
@@ -85,10 +79,6 @@ namespace UnityEngine
         internal bool isPrefabRoot;
         public string tag = "Untagged";
         public Transform transform { get; private set; }
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name)
         {
@@ -139,12 +129,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public T GetComponentInChildren<T>()
-        {
-            var all = GetComponentsInChildren<T>();
-            return all.Length > 0 ? all[0] : default(T);
-        }
-
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             var found = new List<T>();
@@ -174,10 +158,9 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return owner; } }
         public Transform transform { get { return owner.transform; } }
-        public string tag { get { return owner.tag; } set { owner.tag = value; } }
+        public string tag { get { return owner.tag; } }
 
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
-        public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
 
         /// <summary>Engine hook for components that stop working when disabled (AudioSource).</summary>
@@ -223,11 +206,6 @@ namespace UnityEngine
             Engine.invokes.Add(new Engine.Pending { target = this, method = methodName, remaining = time });
         }
 
-        public void CancelInvoke()
-        {
-            Engine.invokes.RemoveAll(p => p.target == this);
-        }
-
         public Coroutine StartCoroutine(string methodName)
         {
             var routine = (IEnumerator)Engine.Send(this, methodName);
@@ -244,19 +222,9 @@ namespace UnityEngine
             Engine.routines.RemoveAll(r => r.owner == this && r.methodName == methodName);
         }
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            Engine.routines.RemoveAll(r => r.owner == this && r.routine == routine);
-        }
-
         public void StopCoroutine(Coroutine routine)
         {
             Engine.routines.Remove(routine);
-        }
-
-        public void StopAllCoroutines()
-        {
-            Engine.routines.RemoveAll(r => r.owner == this);
         }
     }
 }

@@ -16,22 +16,18 @@ namespace UnityEngine
 
         /// <summary>The frame's time scaled by timeScale (the fixed step inside FixedUpdate).</summary>
         public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : frameTime * timeScale; } }
-        public static float time { get; internal set; }
     }
 
     public enum LogType
     {
         Error,
-        Assert,
         Warning,
-        Log,
-        Exception
+        Log
     }
 
     public static class Debug
     {
         public static void Log(object message) { Write(LogType.Log, message); }
-        public static void LogWarning(object message) { Write(LogType.Warning, message); }
         public static void LogError(object message) { Write(LogType.Error, message); }
 
         static void Write(LogType type, object message)
@@ -45,7 +41,6 @@ namespace UnityEngine
     public static class Screen
     {
         public static int width { get { return 1280; } }
-        public static int height { get { return 720; } }
     }
 
     public static class Application
@@ -153,7 +148,6 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float fieldOfView = 60f;
     }
 
     public class CanvasGroup : Behaviour
@@ -176,13 +170,8 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public class RangeAttribute : Attribute
     {
-        public readonly float min;
-        public readonly float max;
-
         public RangeAttribute(float min, float max)
         {
-            this.min = min;
-            this.max = max;
         }
     }
 }

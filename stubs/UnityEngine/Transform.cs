@@ -16,7 +16,6 @@ namespace UnityEngine
         public Transform parent
         {
             get { return parentLink; }
-            set { SetParent(value, true); }
         }
 
         public Transform root
@@ -28,18 +27,6 @@ namespace UnityEngine
         {
             get { return parentLink == null ? localPosition : parentLink.position + localPosition; }
             set { localPosition = parentLink == null ? value : value - parentLink.position; }
-        }
-
-        public int childCount { get { return children.Count; } }
-
-        public Transform GetChild(int index)
-        {
-            return children[index];
-        }
-
-        public Transform Find(string childName)
-        {
-            return children.Find(c => c.name == childName);
         }
 
         public void SetParent(Transform newParent, bool worldPositionStays = true)

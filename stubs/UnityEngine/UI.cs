@@ -61,26 +61,13 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable
     {
-        public class SliderEvent : UnityEvent<float>
-        {
-        }
-
         float m_Value;
-        public float minValue = 0f;
-        public float maxValue = 1f;
-        public SliderEvent onValueChanged = new SliderEvent();
 
-        /// <summary>Clamped to the slider's range; a new value raises onValueChanged, as in Unity.</summary>
+        /// <summary>Clamped to the slider's range, 0 to 1.</summary>
         public float value
         {
             get { return m_Value; }
-            set
-            {
-                float v = Mathf.Clamp(value, minValue, maxValue);
-                if (m_Value == v) return;
-                m_Value = v;
-                onValueChanged.Invoke(v);
-            }
+            set { m_Value = Mathf.Clamp01(value); }
         }
     }
 }
