@@ -71,13 +71,8 @@ public class UIAnimation : MonoBehaviour
             yield return null;
         }
         t = 0f;
-        while (t < seconds)
+        while (t < seconds && rect != null)
         {
-            if (rect == null)
-            {
-                moves.Remove(rect);
-                yield break;
-            }
             t += Time.deltaTime;
             rect.localPosition = Vector3.Lerp(from, to, t / seconds);
             yield return null;
