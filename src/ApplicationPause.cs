@@ -11,19 +11,21 @@ public class ApplicationPause : MonoBehaviour
     }
 
     /// <summary>
-    /// Flips the time scale on every focus event, so a run is paused or resumed each time the app
-    /// gains or loses focus.
+    /// Losing focus pauses a running game; gaining it resumes only the pause that focus loss made,
+    /// so the start and a deliberate pause are left as they are.
     /// </summary>
-    void OnApplicationFocus()
+    void OnApplicationFocus(bool hasFocus)
     {
-        if (Time.timeScale == 1)
+        if (!hasFocus && Time.timeScale == 1)
         {
             Debug.Log("play");
             Time.timeScale = 0;
+            isPause = true;
         }
-        else
+        else if (hasFocus && isPause)
         {
             Time.timeScale = 1;
+            isPause = false;
         }
     }
 

@@ -82,6 +82,7 @@ public class GameMgr
         safeTime = 0;
         safeAllTime = 0f;
         safeTimer = 0;
+        useFullTime = 0f;
         useFullAllTime = 0f;
         weedOutTimer = 0;
         passTime = MapManager.Instance.currentMap.PassTime;

@@ -44,7 +44,7 @@ public class MapMarker : MonoBehaviour {
     /// </summary>
     void OnDestroy()
     {
-        if (MiniMap.Instance != null)
+        if (MiniMap.Instance != null && markerImage != null)
         {
             Destroy(markerImage.gameObject);
             MiniMap.Instance.markers.Remove(this);

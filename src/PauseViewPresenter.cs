@@ -4,10 +4,11 @@ using UnityEngine.SceneManagement;
 public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseView>
 {
     /// <summary>
-    /// This array is only held during the enable and disable loops and is set back to null
-    /// afterwards.
+    /// The sources that ShowPanel disabled, held until HidePanel or LoadScene enables them again;
+    /// playing holds the looping ones among them that were playing.
     /// </summary>
     private AudioSource[] audios;
+    private AudioSource[] playing;
 
     /// <summary>
     /// The click sound at the end plays for every event, including LoadScene after audio has been
@@ -179,15 +180,19 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
     }
 
     /// <summary>
-    /// base.ShowPanel is not called here; the view is shown by Show after 0.2 s. Every AudioSource
-    /// in the scene is disabled first, which silences all sounds while paused.
+    /// base.ShowPanel is not called here; the view is shown by Show after 0.2 s. Every enabled
+    /// AudioSource in the scene is disabled first, which silences all sounds while paused.
     /// </summary>
     public override void ShowPanel()
     {
         GameManager.GamePause();
         SetController();
         SetBlurAndSound();
-        audios = FindObjectsOfType<AudioSource>();
+        if (audios == null)
+        {
+            audios = System.Array.FindAll(FindObjectsOfType<AudioSource>(), a => a.enabled);
+            playing = System.Array.FindAll(audios, a => a.loop && a.isPlaying);
+        }
         for (var i = 0; i < audios.Length; i++)
         {
             audios[i].enabled = false;
@@ -210,13 +215,12 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
 
         GameMgr.Instance.playerCarControll.engineSoundOn.enabled = true;
 
-        // Disabling an AudioSource stops it, so looping sources are restarted with Play after
-        // re-enabling. One-shot sounds are not resumed.
-        audios = FindObjectsOfType<AudioSource>();
-        for (var i = 0; i < audios.Length; i++)
+        // Disabling an AudioSource stops it, so the looping sources that were playing are
+        // restarted with Play after re-enabling. One-shot sounds are not resumed.
+        for (var i = 0; audios != null && i < audios.Length; i++)
         {
             audios[i].enabled = true;
-            if(audios[i].loop)audios[i].Play();
+            if(System.Array.IndexOf(playing, audios[i]) >= 0)audios[i].Play();
         }
         audios = null;
 

@@ -289,6 +289,7 @@ public class RaceTests
         {
             s.Race();
             var music = SoundManager.Instance.GetComponentsInChildren<AudioSource>(true).Single(a => a.loop);
+            Player.engineSoundOn.Play(); // the car controller's own engine sound, which the stand-in leaves to the game
             s.Do("click btnPause");
             Assert.Contains("state PAUSE", s.Screen);
             Assert.All(Object.FindObjectsOfType<AudioSource>(), a => Assert.False(a.enabled));
@@ -384,7 +385,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void AFocusChangeFreezesTheRaceAndTheNextOneResumesIt()
+    public void LosingFocusFreezesTheRaceRegainingItResumesAndAPauseStays()
     {
         using (var s = new Session())
         {
@@ -401,6 +402,12 @@ public class RaceTests
             Assert.DoesNotContain("time frozen", s.Screen);
             Assert.Equal("02:", s.Label("txtSecond"));
             Assert.NotEqual(at, Player.transform.position);
+
+            s.Do("click btnPause", "wait 0.2", "focus", "wait 1");
+            Assert.Contains("time frozen", s.Screen);
+            s.Do("focus", "wait 1");
+            Assert.Contains("time frozen", s.Screen);
+            Assert.True(s.Shows("PauseView"));
             Assert.Empty(s.Errors);
         }
     }
