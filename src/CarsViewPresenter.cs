@@ -48,7 +48,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
                 ViewPresenterMono<ShopViewPresenter, ShopView>.Instance.ShowPanel();
                 break;
             case ViewEvent.Set:
-                ViewPresenterMono<SetViewPresenter, SetView>.Instance.ShowSeting();
+                ViewPresenterMono<SetViewPresenter, SetView>.Instance.ShowSetting();
                 break;
         }
     }

@@ -200,6 +200,6 @@ public class GameData
     /// <summary>
     /// Total stars that unlock each tier.
     /// </summary>
-    public static int[] unLcokedStars = new int[] { 0, 20, 72, 132, 190 };
+    public static int[] unLockedStars = new int[] { 0, 20, 72, 132, 190 };
     #endregion
 }

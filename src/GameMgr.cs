@@ -25,7 +25,7 @@ public class GameMgr
     public bool useFull = false;
     public float fullTime;
     public float decliningrate = 0f;
-    public float maxEngingeRPM;
+    public float maxEngineRPM;
     public float cameraMaxFov;
     public bool over = false;
     float timer = 1;
@@ -50,7 +50,7 @@ public class GameMgr
     public int currentPlayerPoint;
     public RCC_AIWaypointsContainer points;
     public List<RCC_AICarController> cars;
-    bool mapFrist;
+    bool mapFirst;
     public bool isShowSign = false;
     private RadialBlurEffect2 rbe;
     float t = 0;
@@ -75,7 +75,7 @@ public class GameMgr
         lapTemp = 0;
         rankTemp = 0;
         over = false;
-        mapFrist = false;
+        mapFirst = false;
         timer = 1;
         flyTime = 0;
         flyAllTime = 0;
@@ -90,11 +90,11 @@ public class GameMgr
         currentPlayerPoint = 0;
         // Requires the waypoint container to hold at least one waypoint.
         currentWayTrans = points.waypoints[currentPlayerPoint];
-        // A map with an all-zero stored best time has never been finished. mapFrist then makes the
+        // A map with an all-zero stored best time has never been finished. mapFirst then makes the
         // best-time labels mirror the running clock.
         if (MapManager.Instance.currentMap.BestSecond == 0 && MapManager.Instance.currentMap.BestMillisecond == 0f && MapManager.Instance.currentMap.BestMinute == 0)
         {
-            mapFrist = true;
+            mapFirst = true;
         }
 
         PoolManager.Instance.InitAllPool();
@@ -141,7 +141,7 @@ public class GameMgr
         playerCarControll.maxspeed = CarManager.Instance.currentCar.CurrentMaxSpeed;
         playerCarControll.brakeTorque = CarManager.Instance.currentCar.CurrentBrake;
         playerCarControll.engineTorque = CarManager.Instance.currentCar.CurrentAcc;
-        maxEngingeRPM = playerCarControll.maxEngineRPM;
+        maxEngineRPM = playerCarControll.maxEngineRPM;
         PlayCarHead = playerCarControll.carHead;
         ViewPresenterMono<PauseViewPresenter, PauseView>.Instance.SetController();
         ViewPresenterMono<PauseViewPresenter, PauseView>.Instance.SetCamera();
@@ -216,7 +216,7 @@ public class GameMgr
         }
     }
 
-    public void CotinueGame()
+    public void ContinueGame()
     {
         GamePlay.Instance.gameObject.SetActive(true);
         over = false;
@@ -265,7 +265,7 @@ public class GameMgr
                 decliningrate = 0f;
                 playerCarControll.maxspeed = CarManager.Instance.currentCar.CurrentMaxSpeed;
                 playerCarControll.engineTorque = CarManager.Instance.currentCar.CurrentAcc;
-                playerCarControll.maxEngineRPM = maxEngingeRPM;
+                playerCarControll.maxEngineRPM = maxEngineRPM;
                 RCC_Camera.Instance.speedf = 150;
                 playerCarControll.Flame1.SetActive(false);
                 playerCarControll.Flame2.SetActive(false);
@@ -438,20 +438,20 @@ public class GameMgr
                     // The minute label changes only on rollover. The second label changes every
                     // whole second.
                     ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtMinute.text = minute.ToString("00") + m;
-                    if (mapFrist)
+                    if (mapFirst)
                     {
                         ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtBestMinute.text = minute.ToString("00") + m;
                     }
                 }
 
                 ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtSecond.text = second.ToString("00") + m;
-                if (mapFrist)
+                if (mapFirst)
                 {
                     ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtBestSecond.text = second.ToString("00") + m;
                 }
             }
             ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtMilliSecond.text = (millisecond * 100).ToString("00");
-            if (mapFrist)
+            if (mapFirst)
             {
                 ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtBestMilliSecond.text = (millisecond * 100).ToString("00");
             }
@@ -580,19 +580,19 @@ public class GameMgr
         int currentStar = PlayerManager.Instance.Star;
         // Tiers are checked from highest to lowest, and the else-if chain unlocks at most one tier
         // per call. Every map whose star threshold is met is unlocked below.
-        if (currentStar >= GameData.unLcokedStars[4] && PlayerManager.Instance.player.ClassicLocked)
+        if (currentStar >= GameData.unLockedStars[4] && PlayerManager.Instance.player.ClassicLocked)
         {
             PlayerManager.Instance.player.ClassicLocked = false;
         }
-        else if (currentStar >= GameData.unLcokedStars[3] && PlayerManager.Instance.player.ProfessionalLocked)
+        else if (currentStar >= GameData.unLockedStars[3] && PlayerManager.Instance.player.ProfessionalLocked)
         {
             PlayerManager.Instance.player.ProfessionalLocked = false;
         }
-        else if (currentStar >= GameData.unLcokedStars[2] && PlayerManager.Instance.player.ClubLocked)
+        else if (currentStar >= GameData.unLockedStars[2] && PlayerManager.Instance.player.ClubLocked)
         {
             PlayerManager.Instance.player.ClubLocked = false;
         }
-        else if (currentStar >= GameData.unLcokedStars[1] && PlayerManager.Instance.player.UrbanLocked)
+        else if (currentStar >= GameData.unLockedStars[1] && PlayerManager.Instance.player.UrbanLocked)
         {
             PlayerManager.Instance.player.UrbanLocked = false;
         }

@@ -220,7 +220,7 @@ public class MapView : ViewMono {
         ImgDict[imgSelectGameMap].gameObject.SetActive(false);
 
         Vector3 to = new Vector3(imgSelectGameLevelPos.x + Screen.width, imgSelectGameLevelPos.y, imgSelectGameLevelPos.z);
-        UIAnimation.Instance.TransfromPosition(imgSelectGameLevelRct, to, imgSelectGameLevelPos, 0.3f, 0f);
+        UIAnimation.Instance.TransformPosition(imgSelectGameLevelRct, to, imgSelectGameLevelPos, 0.3f, 0f);
         // The unlock overlay is shown when the league is locked; its text is the star count
         // needed.
         ButtonDict[btnUnLockedAmateur].gameObject.SetActive(sg.amaLocked);
@@ -263,8 +263,8 @@ public class MapView : ViewMono {
         Vector3 lto = new Vector3(imgSelectGameLevelPos.x + Screen.width, imgSelectGameLevelPos.y, imgSelectGameLevelPos.z);
         // The league panel slides off to the right while the map panel enters from the left 0.1
         // seconds later.
-        UIAnimation.Instance.TransfromPosition(imgSelectGameLevelRct, imgSelectGameLevelRct.localPosition, lto, 0.3f, 0, true);
-        UIAnimation.Instance.TransfromPosition(imgSelectGameMapRct, to, imgSelectGameMapPos, 0.3f, 0.1f);
+        UIAnimation.Instance.TransformPosition(imgSelectGameLevelRct, imgSelectGameLevelRct.localPosition, lto, 0.3f, 0, true);
+        UIAnimation.Instance.TransformPosition(imgSelectGameMapRct, to, imgSelectGameMapPos, 0.3f, 0.1f);
         ImgDict[imgSelectGameLevel].gameObject.SetActive(false);
         ImgDict[imgSelectGameMap].gameObject.SetActive(true);
 
@@ -313,7 +313,7 @@ public class MapView : ViewMono {
         // A track that cannot be played leaves the button visible but unclickable.
         ButtonDict[btnPlay].interactable = args.isPlay;
         
-        UIAnimation.Instance.TransfromPosition(BtnPlayRct,imgBtnPlayFromPos,imgBtnPlayToPos, 0.2f,0);
+        UIAnimation.Instance.TransformPosition(BtnPlayRct,imgBtnPlayFromPos,imgBtnPlayToPos, 0.2f,0);
     }
 
     public void MapClick(int id)

@@ -95,7 +95,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
     {
         ShowPanel();
         // Each map is worth at most 3 stars, so the total per tier is the map count times 3; for
-        // example, 8 amateur maps give 24. unLcokedStars is read at indices 0 to 4 in the order
+        // example, 8 amateur maps give 24. unLockedStars is read at indices 0 to 4 in the order
         // amateur, urban, club, professional, classic, so it needs at least five entries.
         var levelArgs = new SelectGameLevelArgs()
         {
@@ -130,15 +130,15 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
             classicLocked =
                 PlayerManager.Instance.player.ClassicLocked,
             amaLockedStar =
-                GameData.unLcokedStars[0],
+                GameData.unLockedStars[0],
             urbLockedStar =
-                GameData.unLcokedStars[1],
+                GameData.unLockedStars[1],
             clubLockedStar =
-                GameData.unLcokedStars[2],
+                GameData.unLockedStars[2],
             profeLockedStar =
-                GameData.unLcokedStars[3],
+                GameData.unLockedStars[3],
             claLockedStar =
-                GameData.unLcokedStars[4],
+                GameData.unLockedStars[4],
         };
         ViewComponent.ShowSelectGameLevel(levelArgs);
     }
@@ -149,7 +149,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
     /// </summary>
     public void ShowSelectGameMaps(int level)
     {
-        var mapArgseses = new List<MapArgs>();
+        var mapArgsList = new List<MapArgs>();
         var ms = new List<Map>();
         switch (level)
         {
@@ -183,10 +183,10 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
             ma.bestSecond = ms[i].BestSecond;
             ma.bestMillisecond = ms[i].BestMillisecond;
             ma.lockedStarNum = ms[i].StarLocked;
-            mapArgseses.Add(ma);
+            mapArgsList.Add(ma);
         }
 
-        ViewComponent.ShowSelectGameMapList(mapArgseses);
+        ViewComponent.ShowSelectGameMapList(mapArgsList);
 
         // The previously selected map is kept only if it belongs to the tier just listed.
         // Otherwise the first map of the tier is selected, so the detail pane always matches the

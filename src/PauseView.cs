@@ -102,12 +102,12 @@ public class PauseView : ViewMono {
 
     }
 
-    public void UpdateBulr(string str)
+    public void UpdateBlur(string str)
     {
         TextDict["txtBlur"].text = str;
     }
 
-    public void UpdateBulr(bool b)
+    public void UpdateBlur(bool b)
     {
         ImgDict["imgBlur"].gameObject.SetActive(b);
 

@@ -45,7 +45,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 break;
             case ViewEvent.Blur:
                 SetManager.Instance.Blur = !SetManager.Instance.Blur;
-                ViewComponent.UpdateBulr(SetManager.Instance.Blur);
+                ViewComponent.UpdateBlur(SetManager.Instance.Blur);
                 break;
             case ViewEvent.CameraChange:
                 // Unlike SetViewPresenter, camera and control changes made here are applied at
@@ -152,7 +152,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
     private void SetBlurAndSound()
     {
         ViewComponent.UpdateSound(!SetManager.Instance.SoundMute);
-        ViewComponent.UpdateBulr(SetManager.Instance.Blur);
+        ViewComponent.UpdateBlur(SetManager.Instance.Blur);
     }
 
     /// <summary>

@@ -64,7 +64,7 @@ public class SetView : ViewMono {
         ImgDict["imgSound"].gameObject.SetActive(b);
     }
 
-    public void UpdateBulr(bool b)
+    public void UpdateBlur(bool b)
     {
         ImgDict["imgBlur"].gameObject.SetActive(b);
     }

@@ -23,7 +23,7 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
                 break;
             case ViewEvent.Blur:
                 SetManager.Instance.Blur = !SetManager.Instance.Blur;
-                ViewComponent.UpdateBulr(SetManager.Instance.Blur);
+                ViewComponent.UpdateBlur(SetManager.Instance.Blur);
                 break;
             // Camera and control types are only stored here. Nothing in this presenter applies
             // them to the camera or the input.
@@ -51,11 +51,11 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
     /// may send the matching ViewEvents back with the same values. The dropdown indices must follow
     /// the same 0 to 2 order as the stored types.
     /// </summary>
-    public void ShowSeting()
+    public void ShowSetting()
     {
         ViewComponent.ShowSetWindow();
         ViewComponent.UpdateSound(!SetManager.Instance.SoundMute);
-        ViewComponent.UpdateBulr(SetManager.Instance.Blur);
+        ViewComponent.UpdateBlur(SetManager.Instance.Blur);
         ViewComponent.dropCamera.value = SetManager.Instance.CameraType;
         ViewComponent.dropControl.value = SetManager.Instance.ControlType;
         ViewComponent.musicSlider.value = SetManager.Instance.MusicVolume;

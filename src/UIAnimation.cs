@@ -29,7 +29,7 @@ public class UIAnimation : MonoBehaviour
     /// Shows rect at from, waits delay seconds, then moves it to to over seconds. With hideAtEnd
     /// the object is deactivated when it arrives.
     /// </summary>
-    public void TransfromPosition(RectTransform rect, Vector3 from, Vector3 to, float seconds, float delay, bool hideAtEnd = false)
+    public void TransformPosition(RectTransform rect, Vector3 from, Vector3 to, float seconds, float delay, bool hideAtEnd = false)
     {
         Move(rect, from, to, seconds, delay, hideAtEnd, 0f);
     }
