@@ -100,7 +100,7 @@ public class GameMgr
         PoolManager.Instance.InitAllPool();
         playerCarControll.rigid.isKinematic = false;
         // cars now refers to GamePlay's own aiCars list, so the Add below and the RemoveAt in
-        // WeekOut also change that list.
+        // WeedOut also change that list.
         cars = GamePlay.Instance.aiCars;
         // This runs before the player is appended, so only AI cars get the map's AI top speed and
         // start with their car controller disabled.
@@ -389,7 +389,7 @@ public class GameMgr
             lapTemp = playerAICarControll.lap;
             // lap is zero-based, so the label shows lap + 1.
             ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtLap.text = (lapTemp + 1).ToString();
-            // In WeedOut the race does not end by laps; it ends through WeekOut.
+            // In WeedOut the race does not end by laps; it ends through WeedOut.
             if (lapTemp >= MapManager.Instance.currentMap.lap && MapManager.Instance.currentMap.gameMode != GameMode.WeedOut)
             {
                 CalcuCarsRank();
@@ -427,7 +427,7 @@ public class GameMgr
                     ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtNexteltminationTime.text = (20 - weedOutTimer).ToString();
                     if (weedOutTimer == 20)
                     {
-                        WeekOut();
+                        WeedOut();
                         weedOutTimer = 0;
                     }
                 }
@@ -607,7 +607,7 @@ public class GameMgr
     /// <summary>
     /// 淘汰模式下,淘汰当前名次最差的一辆车
     /// </summary>
-    public void WeekOut()
+    public void WeedOut()
     {
         // Picks the car with the largest rank number, which is last place. On a tie the earlier
         // list entry is kept.

@@ -15,7 +15,7 @@ public class TipView : ViewMono {
         gameObject.AddComponent<TipViewPresenter>();
     }
 
-    public void UpdateTipMess(string text)
+    public void UpdateTipMessage(string text)
     {
         TextDict[txtTip].text = text;
     }

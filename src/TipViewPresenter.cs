@@ -8,7 +8,7 @@ public class TipViewPresenter : ViewPresenterMono<TipViewPresenter, TipView>
     {
         HidePanel();
         UIAnimation.Instance.TipViewAni(ViewComponent.ui);
-        ViewComponent.UpdateTipMess(message);
+        ViewComponent.UpdateTipMessage(message);
         ShowPanel();
     }
 }
