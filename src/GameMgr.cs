@@ -38,7 +38,7 @@ public class GameMgr
 
     float useFullTime;
     float useFullAllTime;
-    string s = "0.0";
+    string secondsFormat = "0.0";
 
     float passTime;
 
@@ -53,11 +53,11 @@ public class GameMgr
     bool mapFirst;
     public bool isShowSign = false;
     private RadialBlurEffect2 rbe;
-    float t = 0;
+    float shakeFade = 0;
     int rankTemp;
     int lapTemp;
-    Vector3 temp2 = Vector3.zero;
-    string m = ":";
+    Vector3 shakeAngles = Vector3.zero;
+    string separator = ":";
     int weedOutTimer;
     /// <summary>
     /// Resets every per-race counter before a race. The timing, star and coin code all accumulate
@@ -232,13 +232,13 @@ public class GameMgr
             if (fullTime > 0)
             {
                 // The camera shake applies only with the rear-left wheel grounded, above speed
-                // 100, in TPS view. t ramps from 0 to 1 over 0.5 s, so the shake fades in.
+                // 100, in TPS view. shakeFade ramps from 0 to 1 over 0.5 s, so the shake fades in.
                 if (playerCarControll.RearLeftWheelCollider.isGrounded && playerCarControll.CurrentSpeed > 100f && RCC_Camera.Instance.cameraMode == RCC_Camera.CameraMode.TPS)
                 {
-                    t += Time.deltaTime * 2;
-                    t = Mathf.Clamp01(t);
-                    temp2.x = UnityEngine.Random.Range(-0.3f * decliningrate, 0.1f * decliningrate) * t;
-                    RCC_Camera.Instance.cam.transform.localEulerAngles = temp2 * playerCarControll.CurrentSpeed / playerCarControll.maxspeed;
+                    shakeFade += Time.deltaTime * 2;
+                    shakeFade = Mathf.Clamp01(shakeFade);
+                    shakeAngles.x = UnityEngine.Random.Range(-0.3f * decliningrate, 0.1f * decliningrate) * shakeFade;
+                    RCC_Camera.Instance.cam.transform.localEulerAngles = shakeAngles * playerCarControll.CurrentSpeed / playerCarControll.maxspeed;
                 }
                 useFullTime += Time.deltaTime;
                 useFullAllTime += Time.deltaTime;
@@ -252,14 +252,14 @@ public class GameMgr
                 {
                     ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFullTime.gameObject.SetActive(true);
                 }
-                ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFullTime.text = useFullTime.ToString(s);
+                ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFullTime.text = useFullTime.ToString(secondsFormat);
             }
             else
             {
                 // Tank is empty. This restores the car's base stats and the RPM captured in
                 // InitPlayer, and resets decliningrate so the next UseFull starts again at level
                 // 1.
-                t = 0;
+                shakeFade = 0;
                 useFull = false;
                 rbe.enabled = false;
                 decliningrate = 0f;
@@ -306,7 +306,7 @@ public class GameMgr
                 {
                     ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFlyTime.gameObject.SetActive(true);
                 }
-                ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFlyTime.text = flyTime.ToString(s);
+                ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtFlyTime.text = flyTime.ToString(secondsFormat);
             }
             else
             {
@@ -339,7 +339,7 @@ public class GameMgr
             {
                 ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtSafeTime.gameObject.SetActive(true);
             }
-            ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtSafeTime.text = safeTime.ToString(s);
+            ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtSafeTime.text = safeTime.ToString(secondsFormat);
 
         }
     }
@@ -389,7 +389,7 @@ public class GameMgr
             lapTemp = playerAICarControll.lap;
             // lap is zero-based, so the label shows lap + 1.
             ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtLap.text = (lapTemp + 1).ToString();
-            // In WeedOut the race does not end by laps; it ends through WeedOut.
+            // In WeedOut the race does not end by laps; it ends through the WeedOut method.
             if (lapTemp >= MapManager.Instance.currentMap.lap && MapManager.Instance.currentMap.gameMode != GameMode.WeedOut)
             {
                 CalcuCarsRank();
@@ -437,17 +437,17 @@ public class GameMgr
                     second = 0;
                     // The minute label changes only on rollover. The second label changes every
                     // whole second.
-                    ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtMinute.text = minute.ToString("00") + m;
+                    ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtMinute.text = minute.ToString("00") + separator;
                     if (mapFirst)
                     {
-                        ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtBestMinute.text = minute.ToString("00") + m;
+                        ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtBestMinute.text = minute.ToString("00") + separator;
                     }
                 }
 
-                ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtSecond.text = second.ToString("00") + m;
+                ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtSecond.text = second.ToString("00") + separator;
                 if (mapFirst)
                 {
-                    ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtBestSecond.text = second.ToString("00") + m;
+                    ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtBestSecond.text = second.ToString("00") + separator;
                 }
             }
             ViewPresenterMono<GameInfoViewPresenter, GameInfoView>.Instance.ViewComponent.txtMilliSecond.text = (millisecond * 100).ToString("00");

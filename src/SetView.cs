@@ -16,13 +16,13 @@ public class SetView : ViewMono {
 
         // New event objects replace any listeners wired in the inspector, so only these handlers
         // fire.
-        Dropdown.DropdownEvent dec = new Dropdown.DropdownEvent();
-        dropCamera.onValueChanged = dec;
-        dec.AddListener(DropCameraChange);
+        Dropdown.DropdownEvent cameraEvent = new Dropdown.DropdownEvent();
+        dropCamera.onValueChanged = cameraEvent;
+        cameraEvent.AddListener(DropCameraChange);
 
-        Dropdown.DropdownEvent dec1 = new Dropdown.DropdownEvent();
-        dropControl.onValueChanged = dec1;
-        dec1.AddListener(DropControlChange);
+        Dropdown.DropdownEvent controlEvent = new Dropdown.DropdownEvent();
+        dropControl.onValueChanged = controlEvent;
+        controlEvent.AddListener(DropControlChange);
 
         gameObject.AddComponent<SetViewPresenter>();
     }
