@@ -551,11 +551,10 @@ public class GameMgr
     /// </summary>
     private void LimitTimeStar()
     {
-        float currentTime = 0;
         // Elapsed race time in seconds. With passTime 120, finishing at 95.5 leaves 24.5 s, which
         // gives 3 stars. Finishing at 112 leaves 8 s, which gives 1 star. Going over the limit
         // gives none and leaves StarNum unchanged.
-        currentTime = minute * 60 + second + millisecond;
+        float currentTime = minute * 60 + second + millisecond;
         float overTime = passTime - currentTime;
         if (overTime >= 20)
         {

@@ -86,8 +86,6 @@ public class OverView : ViewMono {
 
         string sp = ":";
         string format = "00";
-        // Declared but not used by any label below.
-        string format1 = "0.0";
 
         // Lights the first oa.star icons; stars never turn back off here, so a reused panel keeps
         // earlier ones lit. More stars than icons throws.

@@ -50,25 +50,21 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
             case ViewEvent.CameraChange:
                 // Unlike SetViewPresenter, camera and control changes made here are applied at
                 // once.
-                var i = (int) o;
-                SetManager.Instance.CameraType = i;
+                SetManager.Instance.CameraType = (int)o;
                 SetCamera();
                 break;
             case ViewEvent.ControlChange:
-                var i2 = (int) o;
-                SetManager.Instance.ControlType = i2;
+                SetManager.Instance.ControlType = (int)o;
                 SetController();
                 break;
             case ViewEvent.Set:
                 ViewComponent.ShowSet(SetManager.Instance.MusicVolume,SetManager.Instance.SoundVolume);
                 break;
             case ViewEvent.SoundVolueChange:
-                var f1 = (float) o;
-                SetManager.Instance.SoundVolume = f1;
+                SetManager.Instance.SoundVolume = (float)o;
                 break;
             case ViewEvent.MusicVolueChange:
-                var f2 = (float)o;
-                SetManager.Instance.MusicVolume = f2;
+                SetManager.Instance.MusicVolume = (float)o;
                 break;
             case ViewEvent.Game1:
                 GameManager.OpenDownload("com.moto.racing.rider.mrr");

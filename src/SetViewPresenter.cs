@@ -28,20 +28,16 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
             // Camera and control types are only stored here. Nothing in this presenter applies
             // them to the camera or the input.
             case ViewEvent.CameraChange:
-                var i = (int)o;
-                SetManager.Instance.CameraType = i;
+                SetManager.Instance.CameraType = (int)o;
                 break;
             case ViewEvent.ControlChange:
-                var i2 = (int)o;
-                SetManager.Instance.ControlType = i2;
+                SetManager.Instance.ControlType = (int)o;
                 break;
             case ViewEvent.MusicVolueChange:
-                var f1 = (float)o;
-                SetManager.Instance.MusicVolume = f1;
+                SetManager.Instance.MusicVolume = (float)o;
                 break;
             case ViewEvent.SoundVolueChange:
-                var f2 = (float)o;
-                SetManager.Instance.SoundVolume = f2;
+                SetManager.Instance.SoundVolume = (float)o;
                 break;
         }
     }

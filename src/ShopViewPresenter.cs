@@ -27,8 +27,7 @@ public class ShopViewPresenter : ViewPresenterMono<ShopViewPresenter, ShopView>
         switch (ve)
         {
             case ViewEvent.Shop:
-                var i = (int) o;
-                Shop(i);
+                Shop((int)o);
                 break;
             case ViewEvent.Back:
                 HidePanel();
