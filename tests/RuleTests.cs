@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>The first commit's own rules, reached through the managers the Garage creates.</summary>
+/// <summary>The game's own rules, reached through the managers the Garage creates.</summary>
 public class RuleTests
 {
     [Fact]

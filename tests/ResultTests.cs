@@ -1,7 +1,7 @@
 using Xunit;
 
-/// <summary>The four slips of issue 6, each seen from the start.</summary>
-public class MendTests
+/// <summary>The race clock, the best time and the payout of a finished race, each seen from the start.</summary>
+public class ResultTests
 {
     static string Time(Map map)
     {
