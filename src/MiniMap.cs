@@ -39,9 +39,9 @@ public class MiniMap : MonoBehaviour
     {
         // Markers register themselves into this list, which Awake creates, so it must exist before
         // any marker adds to it.
-        for (int I = 0; I < markers.Count; I++)
+        for (int i = 0; i < markers.Count; i++)
         {
-            UpdateMarker(markers[I]);
+            UpdateMarker(markers[i]);
         }
     }
 
